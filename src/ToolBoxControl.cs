@@ -34,7 +34,7 @@ class ToolBoxControl
                     // With no backslash in the path, the whole argument is used as the name.
                     if (pos != -1)
                     {
-                        // For "C:\bin\My.dll" pos is 6, giving Substring(7, 5) = "My.dll".
+                        // For "C:\bin\My.dll" pos is 6, giving Substring(7, 6) = "My.dll".
                         name = path.Substring(pos + 1, (path.Length - pos - 1));
                     }
 
